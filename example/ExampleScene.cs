@@ -75,14 +75,14 @@ public class ExampleScene
     }
 
     // Every public Text field of the script gets a label named by the field
-    List<Text> Labels(MonoBehaviour script, string suffix)
+    List<Text> Labels(MonoBehaviour script, string suffix, float alpha)
     {
         List<Text> labels = new List<Text>();
         foreach (FieldInfo field in script.GetType().GetFields())
         {
             if (field.FieldType == typeof(Text))
             {
-                Text label = Label(field.Name + suffix, suffix == "" ? 1 : 0);
+                Text label = Label(field.Name + suffix, alpha);
                 field.SetValue(script, label);
                 labels.Add(label);
             }
@@ -145,7 +145,7 @@ public class ExampleScene
 
         ScoreBonusFade = Create("ScoreBonusFade").AddComponent<ScoreBonusFade>();
         ScoreBonusFade.HootHoot = player;
-        BonusLabels = Labels(ScoreBonusFade, "Text");
+        BonusLabels = Labels(ScoreBonusFade, "Text", 0);
 
         LoadingLabel = Label("Loading", 0);
         LoadingLabel.gameObject.AddComponent<TextFade>();
@@ -155,7 +155,7 @@ public class ExampleScene
         GameOverPage.AddComponent<HighScoreText>().unityAds = UnityAds;
 
         PlayerStats = Create("StatsPage", false).AddComponent<PlayerStats>();
-        StatsLabels = Labels(PlayerStats, "");
+        StatsLabels = Labels(PlayerStats, "", 1);
 
         GameObject buttons = Create("Buttons");
         GameCenterAchievements = buttons.AddComponent<GameCenterAchievements>();
