@@ -105,7 +105,7 @@ public class ExampleScene
         Create("Backgrounds").AddComponent<BG_Random>().BackGroundList = new List<GameObject> { DayBackground, NightBackground };
 
         GroundTiles.Add(Sprite("Ground1", 20.48f, new Vector3(0, -4, 1)));
-        GroundTiles.Add(Sprite("Ground2", 20.48f, new Vector3(20, -4, 1)));
+        GroundTiles.Add(Sprite("Ground2", 20.48f, new Vector3(20.48f, -4, 1)));
         foreach (GameObject tile in GroundTiles)
         {
             tile.AddComponent<ParallaxScript>();

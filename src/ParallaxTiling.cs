@@ -14,9 +14,9 @@ public class ParallaxTiling : MonoBehaviour {
     // Use this for initialization
     void Start () {
         sprite = GetComponent<SpriteRenderer>();
-		// Width in world units is sprite size times x scale; for example 10.24 at scale 2 gives a
-		// width of 20.48, floored to 20.
-		spritex = Mathf.Floor((sprite.size.x * transform.localScale.x) * 100000 / 100000);
+		// Width in world units is sprite size times x scale, cut to five decimals; for example 10.24
+		// at scale 2 gives a width of 20.48.
+		spritex = Mathf.Floor((sprite.size.x * transform.localScale.x) * 100000) / 100000;
     }
 	
 	// Update is called once per frame

@@ -51,6 +51,8 @@ public class PowerupManager : MonoBehaviour
             Shield.SetActive(false);                                    //Turn off Shield Sprite
             Fire.SetActive(false);                                      //Turn off Fire Fighter Powerup
             ShieldOn = false;                                           //Turn Off Shield
+            GameManager.Instance.ScrollSpeed = -5f;                     //Undo the speed boost the stopped coroutine would have undone
+            GameManager.Instance.scoremultiplier = 1;                   //Undo the Radbeak multiplier the stopped coroutine would have undone
         }
 
         //Get the ScrollSpeed Values outside the coroutine

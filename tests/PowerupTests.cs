@@ -21,6 +21,13 @@ public class PowerupTests : SceneTest
         Assert.False(scene.PowerupManager.ShieldOn);
         Assert.False(scene.PowerupManager.Shield.activeSelf);
         Assert.False(scene.PowerupManager.Fire.activeSelf);
+
+        // A boost cut short by game over is undone too
+        Touch("Chili");
+        Touch("Eagle");
+        Run(2 * FrameTime);
+        Assert.Equal(-5, scene.GameManager.ScrollSpeed);
+        Assert.False(scene.PowerupManager.Shield.activeSelf);
     }
 
     [Fact]
@@ -49,6 +56,13 @@ public class PowerupTests : SceneTest
         Assert.Equal("Score Multiplier: 2", scene.RadbeakLabel.text);
 
         Run(5);
+        Assert.Equal(1, scene.GameManager.scoremultiplier);
+        Assert.False(scene.RadbeakLabel.gameObject.activeSelf);
+
+        // A multiplier cut short by game over is undone too
+        Touch("Radbeak");
+        Touch("Eagle");
+        Run(2 * FrameTime);
         Assert.Equal(1, scene.GameManager.scoremultiplier);
         Assert.False(scene.RadbeakLabel.gameObject.activeSelf);
     }

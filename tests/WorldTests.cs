@@ -81,10 +81,10 @@ public class WorldTests : SceneTest
     [Fact]
     public void TileJumpsAheadAfterScrollingOneWidth()
     {
-        Run(3.9f);
-        Assert.InRange(scene.GroundTiles[0].transform.position.x, -20, -19);
-        Run(0.2f);
-        Assert.InRange(scene.GroundTiles[0].transform.position.x, 19, 20);
+        Run(4.05f);
+        Assert.InRange(scene.GroundTiles[0].transform.position.x, -20.48f, -20);
+        Run(3 * FrameTime);
+        Assert.Equal(20.48f, scene.GroundTiles[0].transform.position.x, 3);
     }
 
     [Fact]
