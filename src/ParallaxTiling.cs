@@ -30,7 +30,7 @@ public class ParallaxTiling : MonoBehaviour {
     void Reposition()
     {
 		// Jumps by one width past the origin, ahead of the tile that was beside it.
-		transform.localPosition = (Vector2)new Vector2(spritex, transform.localPosition.y); //resets the sprite to its origonal poition
+		transform.localPosition = new Vector2(spritex, transform.localPosition.y); //resets the sprite to its origonal poition
         
     }
 }

@@ -40,7 +40,7 @@ public class ParallaxTiling_SmallObject : MonoBehaviour {
     {
         // The integer overload of Random.Range excludes its maximum, so the offset is always 2 or
         // 3 units past the right edge.
-        transform.localPosition = (Vector2)new Vector2(camextent + Random.Range(2, 4), transform.localPosition.y);
+        transform.localPosition = new Vector2(camextent + Random.Range(2, 4), transform.localPosition.y);
         
     }
 }
