@@ -4,9 +4,6 @@ public class Test : MonoBehaviour {
     private SpriteRenderer sprite;
     float spritex;
 
-    public Test() {
-    }
-
     // Start is called before the first frame update
     void Start() {
         // Needs a SpriteRenderer on this object.
